@@ -90,6 +90,7 @@ public partial class RMScript : RandomMap
     private int m_MapSizeMultiplier = 2;
     private int m_MapSizeMultiplierS = 2;
     private int m_MapSizeMultiplierL = 2;
+    private int m_FailCount = 0;
 
     public Dictionary<string, TerrainData> terrainList = new Dictionary<string, TerrainData>();
 
