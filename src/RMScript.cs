@@ -182,7 +182,7 @@ public partial class RMScript : RandomMap
 
         //PATTERN CONSTRAINTS
         Constraint circleConstraint = new TypeDistanceConstraint("avoid all", "all", 2.0f);
-        Constraint avoidWater10 = new TerrainDistanceConstraint("avoid water", "Land", false, 3.0f);
+        Constraint avoidWater = new TerrainDistanceConstraint("avoid water", "Land", false, 3.0f);
         Constraint landConstraint = new TerrainDistanceConstraint("land constraint", "Land", true, 3.0f);
         Constraint forestDistance = new ClassDistanceConstraint("avoid forest", forestClass, 5.0f);
         Constraint playerConstraint = new ClassDistanceConstraint("keep away from the player", classPlayer, 10.0f);
@@ -374,8 +374,8 @@ public partial class RMScript : RandomMap
 
         // Only the team island quest areas get the water-avoidance rule for their targets. Targets
         // in C, D and E have no such rule added here.
-        AddQuestTargetConstraint("Quest_Area_A", avoidWater10);
-        AddQuestTargetConstraint("Quest_Area_B", avoidWater10);
+        AddQuestTargetConstraint("Quest_Area_A", avoidWater);
+        AddQuestTargetConstraint("Quest_Area_B", avoidWater);
 
 
 
@@ -434,8 +434,8 @@ public partial class RMScript : RandomMap
         {
             var hill = new Area("hill" + hillCount);
 
-            var rebSize = RandInt(100, 400);
-            var hillFraction = AreaTilesToFraction(rebSize);
+            var hillTiles = RandInt(100, 400);
+            var hillFraction = AreaTilesToFraction(hillTiles);
             hill.SetSize(hillFraction, hillFraction);
             hill.SetCoherence(RandFloat(0.7f, 0.9f));
             hill.SetSmoothDistance(RandInt(5, 10));
@@ -446,11 +446,11 @@ public partial class RMScript : RandomMap
             // Maximum hill height grows with the tile count: 100 tiles gives 2.0, 250 gives 3.0
             // and 400 gives 4.0. The actual height is then drawn between 2 and that maximum, so
             // the smallest hills are always exactly 2.
-            float baseHeight = 2 +  2*(rebSize - 100.0f)/300.0f;
+            float maxHeight = 2 +  2*(hillTiles - 100.0f)/300.0f;
 
-            var size = RandFloat(2.0f, baseHeight);
+            var height = RandFloat(2.0f, maxHeight);
 
-            hill.SetBaseHeight(size);
+            hill.SetBaseHeight(height);
             hill.SetElevationType(ElevationType.ELEVATION_NOISE);
             hill.SetElevationEdgeFalloffDist(6.0f);
             // The hill height is added on top of the terrain already there, so hills rise from the
@@ -459,19 +459,19 @@ public partial class RMScript : RandomMap
             hill.SetHeightBlend(2);
             hill.SetWarnFailure(false);
             hill.AddConstraint(hillConstraint);
-            hill.AddConstraint(avoidWater10);
+            hill.AddConstraint(avoidWater);
             hill.AddConstraint(quest_targetConstraint);
             hill.AddToClass(hillsClass);
             hill.Build();
 
         }
 
-        const int numberLandForests2 = 10;
+        const int numberLandForests = 10;
 
         // The failure counter is reset here so that failed small islands do not cut the forest
         // loop short. Otherwise the same five-in-a-row rule applies.
         m_FailCount = 0;
-        for (var forestCount = 0; forestCount < numberLandForests2; forestCount++)
+        for (var forestCount = 0; forestCount < numberLandForests; forestCount++)
         {
             var forest = new Area("forest" + forestCount);
             forest.SetWarnFailure(false);
@@ -515,7 +515,7 @@ public partial class RMScript : RandomMap
         goldMine.SetMinDistance(0.0f);
         goldMine.SetMaxDistance(XFractionToMeters(0.5f));
         goldMine.AddConstraint(circleConstraint);
-        goldMine.AddConstraint(avoidWater10);
+        goldMine.AddConstraint(avoidWater);
         goldMine.AddConstraint(quest_targetConstraint);
         goldMine.AddConstraint(goldConstraint);
         goldMine.PlaceAtLoc(0, 0.5f, 0.5f, numberGoldMines);
@@ -526,7 +526,7 @@ public partial class RMScript : RandomMap
         stoneMine.SetMinDistance(0.0f);
         stoneMine.SetMaxDistance(XFractionToMeters(0.5f));
         stoneMine.AddConstraint(circleConstraint);
-        stoneMine.AddConstraint(avoidWater10);
+        stoneMine.AddConstraint(avoidWater);
         stoneMine.AddConstraint(quest_targetConstraint);
         stoneMine.AddConstraint(minestoneConstraint);
         stoneMine.PlaceAtLoc(0, 0.5f, 0.5f, numberStoneMines);
@@ -534,7 +534,7 @@ public partial class RMScript : RandomMap
         SetStatusText("", 0.8f);
 
 
-        var numberHerdables2 = 5 * cNumberNonGaiaPlayers;
+        var numberHerdables = 5 * cNumberNonGaiaPlayers;
         var herdWithRange = RandInt(4, 6);
 
         var playerHerdable = new ObjectDef(huntableType);
@@ -543,12 +543,12 @@ public partial class RMScript : RandomMap
         playerHerdable.SetMaxDistance(XFractionToMeters(0.5f));
         playerHerdable.AddConstraint(foodConstraint);
         playerHerdable.AddConstraint(gazelleTreeConstraint);
-        playerHerdable.AddConstraint(avoidWater10);
+        playerHerdable.AddConstraint(avoidWater);
         playerHerdable.AddConstraint(quest_targetConstraint);
         // Herds are placed one at a time, five per player. Each herd holds four to six animals
         // within 4 m of each other, and the herd size is drawn once so every herd has the same
         // count.
-        for (var i = 0; i < numberHerdables2; i++)
+        for (var i = 0; i < numberHerdables; i++)
         {
             // Herd mode is set inside the loop, before each placement call. It is set again on
             // every pass.
@@ -568,7 +568,7 @@ public partial class RMScript : RandomMap
         predator.SetMinDistance(0.0f);
         predator.SetMaxDistance(XFractionToMeters(0.5f));
         predator.AddConstraint(circleConstraint);
-        predator.AddConstraint(avoidWater10);
+        predator.AddConstraint(avoidWater);
         predator.AddConstraint(predatorVsPredatorConstraint);
         predator.AddConstraint(predatorVsForestConstraint);
         predator.AddConstraint(long_playerConstraint);
@@ -581,7 +581,7 @@ public partial class RMScript : RandomMap
         temp_randomDangerousType.SetMinDistance(0.0f);
         temp_randomDangerousType.SetMaxDistance(XFractionToMeters(0.5f));
         temp_randomDangerousType.AddConstraint(circleConstraint);
-        temp_randomDangerousType.AddConstraint(avoidWater10);
+        temp_randomDangerousType.AddConstraint(avoidWater);
         temp_randomDangerousType.AddConstraint(DangerousVsDangerousConstraint);
         temp_randomDangerousType.AddConstraint(quest_targetConstraint);
         // The loop starts at 1, so it runs 3 * m_MapSizeMultiplier - 1 times, which is 5 with a
@@ -604,7 +604,7 @@ public partial class RMScript : RandomMap
         foodBush.SetMinDistance(0.0f);
         foodBush.SetMaxDistance(XFractionToMeters(0.5f));
         foodBush.AddConstraint(circleConstraint);
-        foodBush.AddConstraint(avoidWater10);
+        foodBush.AddConstraint(avoidWater);
         foodBush.AddConstraint(foodBushConstraint);
         foodBush.AddConstraint(playerConstraint);
         foodBush.AddConstraint(quest_targetConstraint);
@@ -618,7 +618,7 @@ public partial class RMScript : RandomMap
         stragglerTree.SetMinDistance(0.2f);
         stragglerTree.SetMaxDistance(XFractionToMeters(0.5f));
         stragglerTree.AddConstraint(circleConstraint);
-        stragglerTree.AddConstraint(avoidWater10);
+        stragglerTree.AddConstraint(avoidWater);
         stragglerTree.AddConstraint(quest_targetConstraint);
         stragglerTree.PlaceAtLoc(0, 0.5f, 0.5f, 25);
         SetStatusText("", 0.95f);
