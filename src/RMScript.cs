@@ -152,11 +152,11 @@ public partial class RMScript : RandomMap
         SetMapType(m_MapType);
 
         // Lighting picks one of three sets. Any roll other than 0 or 1 falls to Evening.
-        var temp_lightSettingID = RandInt(0, 2);
-        if (temp_lightSettingID == 0)
+        var lightSettingID = RandInt(0, 2);
+        if (lightSettingID == 0)
         {
             SetLightingSet("Morning");
-        } else if (temp_lightSettingID == 1)
+        } else if (lightSettingID == 1)
         {
             SetLightingSet("Noon");
         }
@@ -394,10 +394,10 @@ public partial class RMScript : RandomMap
 
 
         // Three to six small islands are attempted, each 400 to 500 tiles.
-        int temp_numSmallIslands = RandInt(3, 6);
-        for (var temp_i = 0; temp_i < temp_numSmallIslands; temp_i++)
+        int numSmallIslands = RandInt(3, 6);
+        for (var islandCount = 0; islandCount < numSmallIslands; islandCount++)
         {
-            var SmallIsland = new Area("small islands" + temp_i);
+            var SmallIsland = new Area("small islands" + islandCount);
             SmallIsland.SetWarnFailure(false);
             SmallIsland.SetSize(AreaTilesToFraction(400), AreaTilesToFraction(500));
             SmallIsland.SetBaseHeight(4);
@@ -576,19 +576,19 @@ public partial class RMScript : RandomMap
         predator.PlaceAtLoc(0, 0.5f, 0.5f, 2 * m_MapSizeMultiplier);
 
         SetStatusText("", 0.86f);
-        var temp_randomDangerousType = new ObjectDef("dangerous");
-        temp_randomDangerousType.AddItem(dangerousType, suggestedDangerousTypeNum, 4);
-        temp_randomDangerousType.SetMinDistance(0.0f);
-        temp_randomDangerousType.SetMaxDistance(XFractionToMeters(0.5f));
-        temp_randomDangerousType.AddConstraint(circleConstraint);
-        temp_randomDangerousType.AddConstraint(avoidWater);
-        temp_randomDangerousType.AddConstraint(DangerousVsDangerousConstraint);
-        temp_randomDangerousType.AddConstraint(quest_targetConstraint);
+        var dangerous = new ObjectDef("dangerous");
+        dangerous.AddItem(dangerousType, suggestedDangerousTypeNum, 4);
+        dangerous.SetMinDistance(0.0f);
+        dangerous.SetMaxDistance(XFractionToMeters(0.5f));
+        dangerous.AddConstraint(circleConstraint);
+        dangerous.AddConstraint(avoidWater);
+        dangerous.AddConstraint(DangerousVsDangerousConstraint);
+        dangerous.AddConstraint(quest_targetConstraint);
         // The loop starts at 1, so it runs 3 * m_MapSizeMultiplier - 1 times, which is 5 with a
         // multiplier of 2.
         for (var i = 1; i < 3 * m_MapSizeMultiplier; i++)
         {
-            temp_randomDangerousType.PlaceAtLoc(0, 0.5f, 0.5f, 1);
+            dangerous.PlaceAtLoc(0, 0.5f, 0.5f, 1);
         }
 
 
