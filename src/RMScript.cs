@@ -131,9 +131,7 @@ public partial class RMScript : RandomMap
 
         // RandInt here can return 0, 1 or 2. Only 0 and 2 switch the terrain set, so a roll of 1
         // keeps the Greek Isles default.
-        var rnd = RandInt(0, 2);
-
-        switch (rnd)
+        switch (RandInt(0, 2))
         {
             case 0:
                 m_DefaultTerrain = "Greek Coast";
@@ -558,12 +556,11 @@ public partial class RMScript : RandomMap
 
         SetStatusText("", 0.83f);
 
-        var numberOfPredatorAnimals = -1;
         var predator = new ObjectDef("predator");
         // A single draw from 1 to suggestedPredatorNum sets the pack size for all packs. The
         // number of packs is 2 * m_MapSizeMultiplier, which gives 4 with the current multipliers.
         // Packs stay 80 m apart and 30 m from players.
-        numberOfPredatorAnimals = RandInt(1, suggestedPredatorNum);
+        var numberOfPredatorAnimals = RandInt(1, suggestedPredatorNum);
         predator.AddItem(predatorType, numberOfPredatorAnimals, 4);
         predator.SetMinDistance(0.0f);
         predator.SetMaxDistance(XFractionToMeters(0.5f));
@@ -595,11 +592,10 @@ public partial class RMScript : RandomMap
 
 
         SetStatusText("", 0.89f);
-        int numberFoodBushes = -1;
         var foodBush = new ObjectDef("BerryBush");
         // With a multiplier of 2 this makes six clusters of four bushes, kept 40 m apart and 10 m
         // from players.
-        numberFoodBushes = 3 * m_MapSizeMultiplier;
+        var numberFoodBushes = 3 * m_MapSizeMultiplier;
         foodBush.AddItem("BerryBush", 4, 3.0f);
         foodBush.SetMinDistance(0.0f);
         foodBush.SetMaxDistance(XFractionToMeters(0.5f));
